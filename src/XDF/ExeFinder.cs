@@ -408,3 +408,16 @@ namespace XDF
         }
     }
 }
+
+namespace XDF
+{
+    /// <summary>
+    /// SkipFolder's answer: search the folder, skip its own files only, or skip it with its subfolders.
+    /// </summary>
+    internal enum FolderSkip
+    {
+        None,
+        This,
+        All
+    }
+}
