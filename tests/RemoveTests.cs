@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PELRIMEX.IO;
+using Xunit;
+
+namespace XDF.Tests
+{
+    public class RemoveTests : TestKit
+    {
+        private string[] Exes;
+        private long OldSize;
+
+        /// <summary>
+        /// Rocket 1.0, 2.0 and 3.0 in folders a, b and c, searched by FormExes, with the company
+        /// and the product selected.
+        /// </summary>
+        private FormExes SearchRocket()
+        {
+            Exes = new[]
+            {
+                MakeExe("a", "rocket.exe", "Acme", "Rocket", "1.0.0.0"),
+                MakeExe("b", "rocket.exe", "Acme", "Rocket", "2.0.0.0"),
+                MakeExe("c", "rocket.exe", "Acme", "Rocket", "3.0.0.0"),
+            };
+            OldSize = new FileInfo(Exes[0]).Length + new FileInfo(Exes[1]).Length;
+            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
+            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            WaitFor(() => Get<ListView>(form, "lvCom").Items[0].Selected = true, () => Get<ListView>(form, "lvPro").Items.Count == 1);
+            WaitFor(() => Get<ListView>(form, "lvPro").Items[0].Selected = true, () => Versions(form).Count == 3);
+            return form;
+        }
+
+        private static string Status(FormExes form)
+        {
+            return Get<ToolStripLabel>(form, "labStatus").Text;
+        }
+
+        private static ListView.ListViewItemCollection Versions(FormExes form)
+        {
+            return Get<ListView>(form, "lvVer").Items;
+        }
+
+        private static void Click(FormExes form, string button)
+        {
+            Get<ToolStripItem>(form, button).PerformClick();
+        }
+
+        [Fact]
+        public void DeleteOlderVersionsKeepsTheNewestAndCountsTheFreedSpace()
+        {
+            FormExes form = SearchRocket();
+
+            WaitFor(() => Click(form, "btnDelAllOld"), () => Status(form).StartsWith("2 files deleted"));
+
+            Assert.Equal("2 files deleted (" + Program.GetFormattedSize(OldSize) + " freed)", Status(form));
+            Assert.Equal(new[] { false, false, true }, Exes.Select(File.Exists));
+            Assert.Equal("3.0.0.0 - " + Exes[2], Assert.Single(Versions(form).Cast<ListViewItem>()).Text);
+            Assert.Equal(OldSize, Program.Set.FreedSpace);
+            Assert.Equal(2u, Program.Set.RemovedFiles);
+            Assert.Equal(OldSize, Program.Set.ProcessedData);
+            Assert.Equal(2u, Program.Set.ProcessedFiles);
+        }
+
+        [Fact]
+        public void RecycleUnselectedVersionsFromTheVersionsMenu()
+        {
+            Program.Set.UseRecycleBin = true;
+            FormExes form = SearchRocket();
+            Versions(form)[1].Selected = true;
+
+            WaitFor(() => Click(form, "btnDelVerUnsel"), () => Status(form).StartsWith("2 files recycled"));
+
+            Assert.Equal(new[] { false, true, false }, Exes.Select(File.Exists));
+            Assert.Equal("2.0.0.0 - " + Exes[1], Assert.Single(Versions(form).Cast<ListViewItem>()).Text);
+            Assert.Equal(2u, Program.Set.RemovedFiles);
+        }
+
+        [Fact]
+        public void MoveOlderVersionsKeepsTheirFolderTree()
+        {
+            string moved = Path.Combine(Root, "moved");
+            Directory.CreateDirectory(moved);
+            Program.MoveDialog.SelectedPath = moved;
+            Program.Set.MoveFilesToTree = true;
+            FormExes form = SearchRocket();
+
+            WaitFor(() => Click(form, "btnMoveAllOld"), () => Status(form).StartsWith("2 files moved"));
+
+            Assert.Equal(new[] { false, false, true }, Exes.Select(File.Exists));
+            Assert.True(File.Exists(moved + Exes[0]));
+            Assert.True(File.Exists(moved + Exes[1]));
+            Assert.Equal(0, Program.Set.FreedSpace);
+            Assert.Equal(2u, Program.Set.ProcessedFiles);
+        }
+
+        [Fact]
+        public void RemoveSelectedTakesVersionsFromTheListOnly()
+        {
+            FormExes form = SearchRocket();
+            Versions(form)[2].Selected = true;
+
+            Click(form, "btnRemVer");
+
+            Assert.Equal(2, Versions(form).Count);
+            Assert.All(Exes, e => Assert.True(File.Exists(e)));
+        }
+
+        private FileRemover Remove(List<string> files, FileRemoveMode mode, bool deleteReadOnly, bool sort, bool tree, bool cancel = false)
+        {
+            TreeList list = new TreeList();
+            List<NFileSize> sizes = new List<NFileSize>();
+            foreach (string f in files)
+            {
+                NFolder folder = new NFolder(Path.GetDirectoryName(f), null);
+                list.AddRootFolder(folder);
+                sizes.Add(new NFileSize { File = new NFile(Path.GetFileName(f), folder), Size = new FileInfo(f).Length });
+            }
+            FileRemover remover = new FileRemover(sizes, list, mode, deleteReadOnly, Path.Combine(Root, "moved"), sort, tree);
+            remover.Cancelled = cancel;
+            bool done = false;
+            remover.ThreadWorkDone += (s, e) => done = true;
+            WaitFor(() => remover.DoWork(false), () => done);
+            return remover;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ReadOnlyFilesAreDeletedOnlyWhenAllowed(bool deleteReadOnly)
+        {
+            string a = MakeExe("a", "rocket.exe", "Acme", "Rocket", "1.0.0.0");
+            string b = MakeExe("b", "rocket.exe", "Acme", "Rocket", "2.0.0.0");
+            new FileInfo(a).IsReadOnly = true;
+
+            FileRemover remover = Remove(new List<string> { a, b }, FileRemoveMode.Delete, deleteReadOnly, false, false);
+
+            Assert.Equal(!deleteReadOnly, File.Exists(a));
+            Assert.False(File.Exists(b));
+            Assert.Equal(deleteReadOnly ? 2 : 1, remover.FilesProcessed);
+            Assert.Equal(deleteReadOnly ? 0 : 1, remover.Err.Count);
+        }
+
+        [Fact]
+        public void MovedFilesGetARootFolderOrANumberedName()
+        {
+            string a = MakeExe("a", "rocket.exe", "Acme", "Rocket", "1.0.0.0");
+            string b = MakeExe("b", "rocket.exe", "Acme", "Rocket", "2.0.0.0");
+            string c = MakeExe("c", "rocket.exe", "Acme", "Rocket", "3.0.0.0");
+            string moved = Path.Combine(Root, "moved");
+
+            Remove(new List<string> { a, b }, FileRemoveMode.Move, false, false, false);
+            Remove(new List<string> { c }, FileRemoveMode.Move, false, true, false);
+
+            Assert.True(File.Exists(Path.Combine(moved, "rocket.exe")));
+            Assert.True(File.Exists(Path.Combine(moved, "rocket (1).exe")));
+            string root = Path.GetDirectoryName(c).Replace(Path.DirectorySeparatorChar, '_').Replace(':', '_');
+            Assert.True(File.Exists(Path.Combine(moved, root, "rocket.exe")));
+        }
+
+        [Fact]
+        public void CancelledRemovalTouchesNoFile()
+        {
+            string a = MakeExe("a", "rocket.exe", "Acme", "Rocket", "1.0.0.0");
+
+            FileRemover remover = Remove(new List<string> { a }, FileRemoveMode.Delete, false, false, false, true);
+
+            Assert.True(File.Exists(a));
+            Assert.Equal(0, remover.FilesProcessed);
+        }
+    }
+}
