@@ -109,6 +109,9 @@ namespace XDF
             InitializeComponent();
             Icon = Properties.Resources.edf64;
             Font = SystemFonts.MessageBoxFont;
+            // Mono scales the hosted progress bar with the font but lays the strip out at the
+            // designed width, so the bar would cover the stats button.
+            pbBar.Size = new Size(240, 20);
             // The labels for the versions panel follow the recycle-bin setting: Recycle when it is
             // on, Delete when it is off.
             SetRemMode(Program.Set.UseRecycleBin ? FileRemoveMode.Recycle : FileRemoveMode.Delete);

@@ -88,6 +88,7 @@ namespace XDF
 
         public static void LoadSet()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(SetFile));
             if (File.Exists(SetFile))
             {
                 try
@@ -110,7 +111,6 @@ namespace XDF
             Set.MoveFolder = MoveDialog.SelectedPath;
             try
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(SetFile));
                 using (FileStream s = File.Create(SetFile))
                 {
                     new XmlSerializer(typeof(Settings)).Serialize(s, Set);
