@@ -81,6 +81,15 @@ namespace XDF.Tests
         }
 
         [Fact]
+        public void FormAboutReadsItsTextsFromItsResources()
+        {
+            FormAbout form = new FormAbout();
+
+            Assert.Contains("http://xdf.example/", Get<RichTextBox>(form, "rtboxAbout").Text);
+            Assert.NotEmpty(Get<RichTextBox>(form, "rtboxLicense").Text);
+        }
+
+        [Fact]
         public void FormDeleteLabelFollowsItsChoices()
         {
             FormDelete form = new FormDelete();
