@@ -67,7 +67,8 @@ namespace XDF.Tests
             ExeFinder finder = Find(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
 
             Assert.Equal(new[] { "Acme/Rocket/rocket.exe: 2.0.0.0 1.0.0.0" }, finder.Companies.SelectMany(c => c.Products.Select(p => c.Company + "/" + p.Product + "/" + p.OriginalName + ":" + string.Concat(p.Exes.Select(e => " " + e.Version)))));
-            Assert.Equal(1, finder.Exes.Count + finder.Err.Count);
+            Assert.Equal("setup.msi", Assert.Single(finder.Exes.Select(e => e.File.Name)));
+            Assert.Empty(finder.Err);
         }
 
         [Fact]
