@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 
 namespace PELRIMEX.API
@@ -31,7 +30,7 @@ namespace PELRIMEX.API
                 long length = r.BaseStream.Length;
                 if (length < 64 || r.ReadUInt16() != 0x5A4D)
                 {
-                    return file.EndsWith(".pif", StringComparison.OrdinalIgnoreCase) ? BinaryType.Pif : BinaryType.NotExecutable;
+                    return BinaryType.NotExecutable;
                 }
                 r.BaseStream.Position = 0x3C;
                 long header = r.ReadUInt32();
