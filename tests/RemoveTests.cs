@@ -108,6 +108,64 @@ namespace XDF.Tests
             Assert.All(Exes, e => Assert.True(File.Exists(e)));
         }
 
+        /// <summary>
+        /// Tools of Acme, Bolt and Crane, each in versions 1.0 and 2.0, searched by
+        /// FormExes, with Bolt selected.
+        /// </summary>
+        private FormExes SearchCompanies(out ListView companies)
+        {
+            Exes = new[] { "Acme", "Bolt", "Crane" }
+                .SelectMany(c => new[] { "1.0.0.0", "2.0.0.0" }.Select(v => MakeExe(c + v, c + ".exe", c, c + " tool", v)))
+                .ToArray();
+            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
+            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            ListView list = companies = Get<ListView>(form, "lvCom");
+            WaitFor(() => list.Items.Cast<ListViewItem>().First(i => i.Text == "Bolt").Selected = true, () => Get<ListView>(form, "lvPro").Items.Count == 1);
+            return form;
+        }
+
+        private static string[] Companies(FormExes form, ListView companies)
+        {
+            Assert.Equal(companies.Items.Cast<ListViewItem>().Select(i => i.Text), Get<ExeFinder>(form, "Finder").Companies.Select(c => c.Company));
+            return companies.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(c => c).ToArray();
+        }
+
+        [Fact]
+        public void RemoveSelectedCompanyTakesItFromTheListAndTheModelOnly()
+        {
+            FormExes form = SearchCompanies(out ListView companies);
+
+            Click(form, "btnRemCom");
+
+            Assert.Equal(new[] { "Acme", "Crane" }, Companies(form, companies));
+            Assert.All(Exes, e => Assert.True(File.Exists(e)));
+        }
+
+        [Fact]
+        public void DeleteUnselectedVersionsOfAllProductsRemovesAnEmptiedCompany()
+        {
+            FormExes form = SearchCompanies(out ListView companies);
+            EventHandler ok = (s, e) =>
+            {
+                foreach (FormConfirm f in Application.OpenForms.OfType<FormConfirm>().ToList())
+                {
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            Application.Idle += ok;
+            try
+            {
+                WaitFor(() => Click(form, "btnDelComUnsel"), () => Status(form).StartsWith("2 files deleted"));
+            }
+            finally
+            {
+                Application.Idle -= ok;
+            }
+
+            Assert.Equal(new[] { "Acme", "Crane" }, Companies(form, companies));
+            Assert.Equal(new[] { true, true, false, false, true, true }, Exes.Select(File.Exists));
+        }
+
         private FileRemover Remove(List<string> files, FileRemoveMode mode, bool deleteReadOnly, bool sort, bool tree, bool cancel = false)
         {
             TreeList list = new TreeList();

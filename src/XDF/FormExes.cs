@@ -441,8 +441,8 @@ namespace XDF
                 lvCom.BeginUpdate();
                 foreach (Int32 x in i)
                     {
-                    lvCom.Items.Remove(lvCom.Items[x - r]);
                     Finder.Companies.RemoveAt(x - r);
+                    lvCom.Items.Remove(lvCom.Items[x - r]);
                     r++;
                     }
                 lvCom.EndUpdate();
@@ -990,8 +990,8 @@ namespace XDF
                         // same index, so the two stay aligned.
                         if (pc == 0)
                             {
-                            lvCom.Items.RemoveAt(i);
-                            Finder.Companies.RemoveAt(i--);
+                            Finder.Companies.RemoveAt(i);
+                            lvCom.Items.RemoveAt(i--);
                             cc--;
                             }
                         }
