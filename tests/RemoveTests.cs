@@ -112,20 +112,21 @@ namespace XDF.Tests
         /// Tools of Acme, Bolt and Crane, each in versions 1.0 and 2.0, searched by
         /// FormExes, with Bolt selected.
         /// </summary>
-        private FormExes SearchCompanies(out ListView companies)
+        private FormExes SearchCompanies()
         {
             Exes = new[] { "Acme", "Bolt", "Crane" }
                 .SelectMany(c => new[] { "1.0.0.0", "2.0.0.0" }.Select(v => MakeExe(c + v, c + ".exe", c, c + " tool", v)))
                 .ToArray();
             FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
             WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
-            ListView list = companies = Get<ListView>(form, "lvCom");
+            ListView list = Get<ListView>(form, "lvCom");
             WaitFor(() => list.Items.Cast<ListViewItem>().First(i => i.Text == "Bolt").Selected = true, () => Get<ListView>(form, "lvPro").Items.Count == 1);
             return form;
         }
 
-        private static string[] Companies(FormExes form, ListView companies)
+        private static string[] Companies(FormExes form)
         {
+            ListView companies = Get<ListView>(form, "lvCom");
             Assert.Equal(companies.Items.Cast<ListViewItem>().Select(i => i.Text), Get<ExeFinder>(form, "Finder").Companies.Select(c => c.Company));
             return companies.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(c => c).ToArray();
         }
@@ -133,18 +134,18 @@ namespace XDF.Tests
         [Fact]
         public void RemoveSelectedCompanyTakesItFromTheListAndTheModelOnly()
         {
-            FormExes form = SearchCompanies(out ListView companies);
+            FormExes form = SearchCompanies();
 
             Click(form, "btnRemCom");
 
-            Assert.Equal(new[] { "Acme", "Crane" }, Companies(form, companies));
+            Assert.Equal(new[] { "Acme", "Crane" }, Companies(form));
             Assert.All(Exes, e => Assert.True(File.Exists(e)));
         }
 
         [Fact]
         public void DeleteUnselectedVersionsOfAllProductsRemovesAnEmptiedCompany()
         {
-            FormExes form = SearchCompanies(out ListView companies);
+            FormExes form = SearchCompanies();
             EventHandler ok = (s, e) =>
             {
                 foreach (FormConfirm f in Application.OpenForms.OfType<FormConfirm>().ToList())
@@ -162,7 +163,7 @@ namespace XDF.Tests
                 Application.Idle -= ok;
             }
 
-            Assert.Equal(new[] { "Acme", "Crane" }, Companies(form, companies));
+            Assert.Equal(new[] { "Acme", "Crane" }, Companies(form));
             Assert.Equal(new[] { true, true, false, false, true, true }, Exes.Select(File.Exists));
         }
 
