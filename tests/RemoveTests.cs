@@ -108,6 +108,26 @@ namespace XDF.Tests
             Assert.All(Exes, e => Assert.True(File.Exists(e)));
         }
 
+        [Fact]
+        public void OlderVersionsFromTheVersionsMenuNeedOneShownProduct()
+        {
+            Exes = new[] { "Jet", "Rocket" }
+                .SelectMany(p => new[] { "1.0.0.0", "2.0.0.0" }.Select(v => MakeExe(p + v, p + ".exe", "Acme", p, v)))
+                .ToArray();
+            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
+            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            ListView products = Get<ListView>(form, "lvPro");
+            WaitFor(() => Get<ListView>(form, "lvCom").Items[0].Selected = true, () => products.Items.Count == 2);
+            WaitFor(() => products.Items[0].Selected = products.Items[1].Selected = true, () => products.SelectedIndices.Count == 2);
+            string status = Status(form);
+
+            Click(form, "btnDelVerOld");
+
+            Assert.Empty(Versions(form));
+            Assert.Equal(status, Status(form));
+            Assert.All(Get<ExeFinder>(form, "Finder").Companies[0].Products, p => Assert.Equal(2, p.Exes.Count));
+        }
+
         /// <summary>
         /// Tools of Acme, Bolt and Crane, each in versions 1.0 and 2.0, searched by
         /// FormExes, with Bolt selected.

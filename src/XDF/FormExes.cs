@@ -1250,7 +1250,7 @@ namespace XDF
         /// </summary>
         private void RemVerOld(FileRemoveMode mode)
             {
-            if (lvPro.SelectedIndices.Count > 0)
+            if (lvPro.SelectedIndices.Count == 1)
                 {
                 switch (mode)
                     {
