@@ -109,6 +109,10 @@ namespace XDF.Tests
             form.checkLib.Checked = true;
             Assert.False(form.CheckSelection);
             Assert.Equal("Files will be moved from all but first location.", labDo.Text);
+            Get<CheckBox>(form, "checkSelection").Checked = true;
+            Assert.True(form.CheckSelection);
+            Assert.False(form.checkLib.Checked);
+            Assert.Equal("Selected files will be moved from selected locations.", labDo.Text);
         }
     }
 }

@@ -140,12 +140,13 @@ public class FormDelete : Form
 	}
 
 	/// <summary>
-	/// Checking library mode clears the selection mode. Unchecking it also clears it, which is
-	/// harmless.
+	/// Checking library mode clears the selection mode. Unchecking it leaves the selection mode
+	/// as it is, since checkSelection_CheckedChanged unchecks library mode when it is chosen.
 	/// </summary>
 	void checkLib_CheckedChanged (object sender, EventArgs e)
 	{
-		checkSelection.Checked = false;		// mutually exclusive
+		if (checkLib.Checked)
+			checkSelection.Checked = false;		// mutually exclusive
 	}
 
 	/// <summary>
@@ -156,9 +157,8 @@ public class FormDelete : Form
 	{
 		if (checkSelection.Checked)
 		{
-			// Setting checkLib here raises checkLib_CheckedChanged, which sets checkSelection
-			// false again only if it changes state. Checking it inside the true branch keeps the
-			// two from toggling each other endlessly.
+			// Unchecking checkLib here raises checkLib_CheckedChanged, which clears checkSelection
+			// only while checkLib is checked, so the selection mode chosen here stays.
 			checkLib.Checked = false;		// mutually exclusive
 
 			radioRemove.Enabled = radioKeep.Enabled = true;
