@@ -27,7 +27,8 @@ namespace XDF
             // Replaces the question image loaded by default.
             if (warn) panIm.BackgroundImage = Properties.Resources.im_warn;
             Text = Application.ProductName;
-            StartPosition = Parent == null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent;
+            // Centres on the owner the dialog is shown with, or on the screen when it has none.
+            StartPosition = FormStartPosition.CenterParent;
             labMessage.Text = text;
         }
         private void FormConfirm_Shown(object sender, EventArgs e)
@@ -44,6 +45,8 @@ namespace XDF
         {
             if (disposing && components != null) components.Dispose();
             base.Dispose(disposing);
+            // The message font is made in the constructor, and no control disposes it.
+            if (disposing) labMessage.Font.Dispose();
         }
 
         private void InitializeComponent()
