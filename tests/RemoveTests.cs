@@ -26,10 +26,19 @@ namespace XDF.Tests
                 MakeExe("c", "rocket.exe", "Acme", "Rocket", "3.0.0.0"),
             };
             OldSize = new FileInfo(Exes[0]).Length + new FileInfo(Exes[1]).Length;
-            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
-            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            FormExes form = Search();
             WaitFor(() => Get<ListView>(form, "lvCom").Items[0].Selected = true, () => Get<ListView>(form, "lvPro").Items.Count == 1);
             WaitFor(() => Get<ListView>(form, "lvPro").Items[0].Selected = true, () => Versions(form).Count == 3);
+            return form;
+        }
+
+        /// <summary>
+        /// Searches Root with FormExes, as the program's start does, until the search completes.
+        /// </summary>
+        private FormExes Search()
+        {
+            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
+            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
             return form;
         }
 
@@ -114,8 +123,7 @@ namespace XDF.Tests
             Exes = new[] { "Jet", "Rocket" }
                 .SelectMany(p => new[] { "1.0.0.0", "2.0.0.0" }.Select(v => MakeExe(p + v, p + ".exe", "Acme", p, v)))
                 .ToArray();
-            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
-            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            FormExes form = Search();
             ListView products = Get<ListView>(form, "lvPro");
             WaitFor(() => Get<ListView>(form, "lvCom").Items[0].Selected = true, () => products.Items.Count == 2);
             WaitFor(() => products.Items[0].Selected = products.Items[1].Selected = true, () => products.SelectedIndices.Count == 2);
@@ -137,8 +145,7 @@ namespace XDF.Tests
             Exes = new[] { "Acme", "Bolt", "Crane" }
                 .SelectMany(c => new[] { "1.0.0.0", "2.0.0.0" }.Select(v => MakeExe(c + v, c + ".exe", c, c + " tool", v)))
                 .ToArray();
-            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
-            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            FormExes form = Search();
             ListView list = Get<ListView>(form, "lvCom");
             WaitFor(() => list.Items.Cast<ListViewItem>().First(i => i.Text == "Bolt").Selected = true, () => Get<ListView>(form, "lvPro").Items.Count == 1);
             return form;
