@@ -118,12 +118,12 @@ namespace XDF
             CheckRem();
             }
 
-        private void FormEmpty_SizeChanged(object sender, EventArgs e)
+        private void FormExes_SizeChanged(object sender, EventArgs e)
             {
             Refresh();
             }
 
-        private void FormEmpty_Shown(object sender, EventArgs e)
+        private void FormExes_Shown(object sender, EventArgs e)
             {
             StartSearch();
             }
@@ -132,7 +132,7 @@ namespace XDF
         /// A close request during a scan or a removal asks the user first. A Windows shutdown skips
         /// the question and stops the work directly.
         /// </summary>
-        private void FormEmpty_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormExes_FormClosing(object sender, FormClosingEventArgs e)
             {
             if ((Finder != null && Finder.Working) || (FRem != null && FRem.Working))
                 {
@@ -2178,9 +2178,9 @@ namespace XDF
             SizeGripStyle = SizeGripStyle.Hide;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Find older executables";
-            FormClosing += FormEmpty_FormClosing;
-            Shown += FormEmpty_Shown;
-            SizeChanged += FormEmpty_SizeChanged;
+            FormClosing += FormExes_FormClosing;
+            Shown += FormExes_Shown;
+            SizeChanged += FormExes_SizeChanged;
             menuCom.ResumeLayout(false);
             tsBot.ResumeLayout(false);
             tsBot.PerformLayout();
