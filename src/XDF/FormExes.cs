@@ -670,7 +670,6 @@ namespace XDF
                 btnCancel.ToolTipText = "Stop the search";
                 btnCancel.Visible = true;
                 Program.ActiveThreadCount++;
-                Finder = null;
                 Finder = new ExeFinder(Include, Exclude);
                 Finder.ThreadWorkProgress += Finder_ThreadWorkProgress;
                 Finder.ThreadWorkDone += Finder_ThreadWorkDone;
