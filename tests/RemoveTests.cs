@@ -32,21 +32,6 @@ namespace XDF.Tests
             return form;
         }
 
-        /// <summary>
-        /// Searches Root with FormExes, as the program's start does, until the search completes.
-        /// </summary>
-        private FormExes Search()
-        {
-            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
-            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
-            return form;
-        }
-
-        private static string Status(FormExes form)
-        {
-            return Get<ToolStripLabel>(form, "labStatus").Text;
-        }
-
         private static ListView.ListViewItemCollection Versions(FormExes form)
         {
             return Get<ListView>(form, "lvVer").Items;

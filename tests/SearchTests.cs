@@ -33,11 +33,9 @@ namespace XDF.Tests
             MakeExe("e", "tool.exe", "Beta", "Tool", "1.10.0.0");
             MakeExe("f", "plain.exe", null, "Plain", "1.0.0.0");
 
-            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
-            ToolStripLabel status = Get<ToolStripLabel>(form, "labStatus");
-            WaitFor(form.Show, () => status.Text.StartsWith("Search completed"));
+            FormExes form = Search();
 
-            Assert.Equal("Search completed. 3 older executables were identified.", status.Text);
+            Assert.Equal("Search completed. 3 older executables were identified.", Status(form));
             Assert.Equal("Unidentified: 1", Get<ToolStripLabel>(form, "btnUnidentified").Text);
             ListView lvCom = Get<ListView>(form, "lvCom");
             Assert.Equal(new[] { "Acme", "Beta" }, lvCom.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));

@@ -2,11 +2,13 @@ using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.CSharp;
+using PELRIMEX.IO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,8 +16,8 @@ using Xunit;
 namespace XDF.Tests
 {
     /// <summary>
-    /// Test helpers: a fresh folder and settings for each test, executables made with mcs,
-    /// private controls of a form, and a message pump that waits for a condition.
+    /// Test helpers: a fresh folder and settings for each test, executables made with mcs, a search
+    /// with FormExes, private controls of a form, and a message pump that waits for a condition.
     /// </summary>
     public abstract class TestKit : IDisposable
     {
@@ -63,6 +65,21 @@ namespace XDF.Tests
             CompilerResults r = new CSharpCodeProvider().CompileAssemblyFromSource(p, source);
             Assert.False(r.Errors.HasErrors, r.Errors.Count > 0 ? r.Errors[0].ToString() : "");
             return path;
+        }
+
+        /// <summary>
+        /// Searches Root with FormExes, as the program's start does, until the search completes.
+        /// </summary>
+        private protected FormExes Search()
+        {
+            FormExes form = new FormExes(new List<XPath> { new XPath(Root, true) }, new List<XPath>());
+            WaitFor(form.Show, () => Status(form).StartsWith("Search completed"));
+            return form;
+        }
+
+        private protected static string Status(FormExes form)
+        {
+            return Get<ToolStripLabel>(form, "labStatus").Text;
         }
 
         protected static T Get<T>(object o, string field)
