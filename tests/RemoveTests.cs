@@ -138,9 +138,9 @@ namespace XDF.Tests
 
         private static string[] Companies(FormExes form)
         {
-            ListView companies = Get<ListView>(form, "lvCom");
-            Assert.Equal(companies.Items.Cast<ListViewItem>().Select(i => i.Text), Get<ExeFinder>(form, "Finder").Companies.Select(c => c.Company));
-            return companies.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(c => c).ToArray();
+            List<string> listed = Get<ListView>(form, "lvCom").Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+            Assert.Equal(listed, Get<ExeFinder>(form, "Finder").Companies.Select(c => c.Company));
+            return listed.OrderBy(c => c).ToArray();
         }
 
         [Fact]
